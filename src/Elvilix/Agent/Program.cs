@@ -394,8 +394,9 @@ namespace Elvilix.Agent
 
             //Send the email.
             string from = "inventory@mailhost.example";
+            string smtp = "smtp.gmail.com";
 
-            // Every argument is scanned. Arguments that do not start with the switch are ignored.
+            // Every argument is scanned. Arguments that do not start with a switch are ignored.
             for (int i = 0; i < args.Length; i++)
             {
                 if (args[i].StartsWith("/mailfrom:", StringComparison.InvariantCultureIgnoreCase))
@@ -405,10 +406,16 @@ namespace Elvilix.Agent
                     // than once, the last one wins. Without the switch, the default sender stays.
                     from = args[i].Substring(10);
                 }
+                else if (args[i].StartsWith("/smtp:", StringComparison.InvariantCultureIgnoreCase))
+                {
+                    // "/smtp:" is six characters, so Substring(6) keeps HOST or HOST:PORT. As with
+                    // the sender, the last one wins, and without it the default host stays.
+                    smtp = args[i].Substring(6);
+                }
             }
 
             // The path passed here is the full file path built above, not the directory.
-            SendEmail(exeFile, from);
+            SendEmail(exeFile, from, smtp);
 
             Console.WriteLine();
             Console.WriteLine("----------------------------------------------------------------------------");
@@ -423,17 +430,17 @@ namespace Elvilix.Agent
 
         /// <summary>
         /// Builds a message from mailFrom to the fixed support mailbox, attaches the file at _path
-        /// and sends it over SMTP with the given credentials. Any exception from building or
-        /// sending the message is caught and reported on the console, so a failed send does not end
-        /// the program.
+        /// and sends it over SMTP through smtpServer, given as HOST or HOST:PORT, with the given
+        /// credentials. Any exception from building or sending the message is caught and reported
+        /// on the console, so a failed send does not end the program.
         /// </summary>
-        private static void SendEmail(string _path, string mailFrom)
+        private static void SendEmail(string _path, string mailFrom, string smtpServer)
         {
-            // The recipient is fixed, and only the sender comes from the caller.
-            MailMessage mail = new MailMessage(mailFrom, "inventory@mailhost.example");
-
             try
             {
+                // The recipient is fixed, and only the sender comes from the caller.
+                MailMessage mail = new MailMessage(mailFrom, "inventory@mailhost.example");
+
                 // Specify the message content.
                 mail.Subject = "Dados sobre o computador";
                 // The body text is fixed and does not describe the attached data.
@@ -454,9 +461,15 @@ namespace Elvilix.Agent
                 // Gmail SMTP server.
                 System.Net.NetworkCredential credentials = new System.Net.NetworkCredential("SMTP_USERNAME", "SMTP_PASSWORD");
 
-                // The following code creates a Gmail Client object and
-                // uses the client to send emails through the Gmail SMTP server.
-                System.Net.Mail.SmtpClient clientSmtp = new System.Net.Mail.SmtpClient("smtp.gmail.com");
+                // The following code creates a client for the SMTP server named by smtpServer
+                // (Gmail's unless /smtp: names another) and uses it to send the email.
+                string[] server = smtpServer.Split(':');
+                System.Net.Mail.SmtpClient clientSmtp = new System.Net.Mail.SmtpClient(server[0]);
+                // Without a port, SmtpClient's default port stays.
+                if (server.Length > 1)
+                {
+                    clientSmtp.Port = int.Parse(server[1]);
+                }
                 // These credentials are used for authenticating with the SMTP host named above.
                 clientSmtp.Credentials = credentials;
                 // Send runs synchronously and blocks until the server accepts the message or an
