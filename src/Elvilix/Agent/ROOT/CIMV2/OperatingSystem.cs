@@ -79,19 +79,13 @@ namespace Elvilix.Agent.ROOT.CIMV2 {
 
         public DateTime LastBootUpTime {
             get {
-                if ((this.curObj["LastBootUpTime"] != null)) {
-                    return ManagementDateTimeConverter.ToDateTime(((string)(this.curObj["LastBootUpTime"])));
-                }
-                return DateTime.MinValue;
+                return this.ToDateTime("LastBootUpTime");
             }
         }
 
         public DateTime LocalDateTime {
             get {
-                if ((this.curObj["LocalDateTime"] != null)) {
-                    return ManagementDateTimeConverter.ToDateTime(((string)(this.curObj["LocalDateTime"])));
-                }
-                return DateTime.MinValue;
+                return this.ToDateTime("LocalDateTime");
             }
         }
 
@@ -101,5 +95,12 @@ namespace Elvilix.Agent.ROOT.CIMV2 {
             }
         }
 
+        // A DMTF datetime read as local time; a property with no value reads as DateTime.MinValue.
+        private DateTime ToDateTime(string propertyName) {
+            if ((this.curObj[propertyName] != null)) {
+                return ManagementDateTimeConverter.ToDateTime(((string)(this.curObj[propertyName])));
+            }
+            return DateTime.MinValue;
+        }
     }
 }
