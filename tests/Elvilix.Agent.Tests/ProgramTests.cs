@@ -211,6 +211,8 @@ namespace Elvilix.Agent.Tests
             string part = message.Split("\r\n--").Single(p => p.Contains("name=Computer.xml"));
             string body = part.Substring(part.IndexOf("\r\n\r\n") + 4).Replace("\r\n", "");
             Assert.Equal(File.ReadAllBytes(ComputerXml), Convert.FromBase64String(body));
+            // Once sent, the mail no longer holds the file open, so it can be rewritten.
+            using (new FileStream(ComputerXml, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
         }
 
         [Fact]
@@ -218,7 +220,9 @@ namespace Elvilix.Agent.Tests
         {
             string[] lines = Run(Repository(), "/mailfrom:inventario");
 
-            Assert.Contains("ERRO - Não foi possivel enviar o email.", lines);
+            // The reason the message could not be built follows the fixed text.
+            string reason = Assert.Throws<FormatException>(() => new System.Net.Mail.MailAddress("inventario")).Message;
+            Assert.Contains("ERRO - Não foi possivel enviar o email. " + reason, lines);
             Assert.Contains("Pressione em qualquer tecla para sair...", lines);
             Assert.True(File.Exists(ComputerXml));
         }

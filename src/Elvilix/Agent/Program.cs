@@ -432,14 +432,16 @@ namespace Elvilix.Agent
         /// Builds a message from mailFrom to the fixed support mailbox, attaches the file at _path
         /// and sends it over SMTP through smtpServer, given as HOST or HOST:PORT, with the given
         /// credentials. Any exception from building or sending the message is caught and reported
-        /// on the console, so a failed send does not end the program.
+        /// on the console with its reason, so a failed send does not end the program. The message,
+        /// with its attachment, and the client are disposed on the way out, so the file is not held
+        /// open while the program waits for a key.
         /// </summary>
         private static void SendEmail(string _path, string mailFrom, string smtpServer)
         {
             try
             {
                 // The recipient is fixed, and only the sender comes from the caller.
-                MailMessage mail = new MailMessage(mailFrom, "inventory@mailhost.example");
+                using MailMessage mail = new MailMessage(mailFrom, "inventory@mailhost.example");
 
                 // Specify the message content.
                 mail.Subject = "Dados sobre o computador";
@@ -464,7 +466,7 @@ namespace Elvilix.Agent
                 // The following code creates a client for the SMTP server named by smtpServer
                 // (Gmail's unless /smtp: names another) and uses it to send the email.
                 string[] server = smtpServer.Split(':');
-                System.Net.Mail.SmtpClient clientSmtp = new System.Net.Mail.SmtpClient(server[0]);
+                using System.Net.Mail.SmtpClient clientSmtp = new System.Net.Mail.SmtpClient(server[0]);
                 // Without a port, SmtpClient's default port stays.
                 if (server.Length > 1)
                 {
@@ -478,10 +480,10 @@ namespace Elvilix.Agent
             }
             catch (Exception ex)
             {
-                // Errors here only print a message. The XML file stays on disk whether or not the
-                // mail went out.
+                // Errors here only print a message with the innermost reason, such as a refused
+                // connection. The XML file stays on disk whether or not the mail went out.
                 Console.WriteLine();
-                Console.WriteLine("ERRO - Não foi possivel enviar o email.", ex);
+                Console.WriteLine("ERRO - Não foi possivel enviar o email. {0}", ex.GetBaseException().Message);
             }
         }
     }
