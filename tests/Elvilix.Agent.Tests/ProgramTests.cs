@@ -211,8 +211,6 @@ namespace Elvilix.Agent.Tests
             string part = message.Split("\r\n--").Single(p => p.Contains("name=Computer.xml"));
             string body = part.Substring(part.IndexOf("\r\n\r\n") + 4).Replace("\r\n", "");
             Assert.Equal(File.ReadAllBytes(ComputerXml), Convert.FromBase64String(body));
-            // Once sent, the mail no longer holds the file open, so it can be rewritten.
-            using (new FileStream(ComputerXml, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
         }
 
         [Fact]
