@@ -107,7 +107,7 @@ namespace Elvilix.Agent
                 catch (ManagementException) { }
 
                 // Upgrade method values without an enum member print an empty label.
-                Console.WriteLine(Resources.UpgradeMethod + Enum.GetName(typeof(Processor.UpgradeMethodValues), processor.UpgradeMethod)); ;
+                Console.WriteLine(Resources.UpgradeMethod + Enum.GetName(typeof(Processor.UpgradeMethodValues), processor.UpgradeMethod));
             }
 
             //  Print Logical Disks Information.
@@ -210,7 +210,7 @@ namespace Elvilix.Agent
             catch (ManagementException) { }
             // The division happens before the unit text is appended. For example, 8,589,934,592
             // bytes becomes "8192" followed by the Mb label.
-            computer.ComputerSystemTag.Memory = Convert.ToString(computerSystem.TotalPhysicalMemory / MB + Resources.Mb);
+            computer.ComputerSystemTag.Memory = computerSystem.TotalPhysicalMemory / MB + Resources.Mb;
             // No culture is passed here, unlike the console line, so the XML text of the offset
             // may be formatted differently from what is printed.
             computer.ComputerSystemTag.TimeZoneOffset = Convert.ToString(TimeSpan.FromMinutes(computerSystem.CurrentTimeZone));
@@ -246,14 +246,14 @@ namespace Elvilix.Agent
             {
                 ProcessorTag processorTag = new ProcessorTag();
 
-                // The unit label is appended to the number before conversion, so the field holds
-                // text such as "64" plus the Bit label.
-                processorTag.AddressWidth = Convert.ToString(processor.AddressWidth + Resources.Bit);
+                // The unit label is appended to the number, so the field holds text such as
+                // "64" plus the Bit label.
+                processorTag.AddressWidth = processor.AddressWidth + Resources.Bit;
                 processorTag.Architecture = Enum.GetName(typeof(Processor.ArchitectureValues), processor.Architecture);
                 processorTag.Family = Enum.GetName(typeof(Processor.FamilyValues), processor.Family);
-                processorTag.L2CacheSize = Convert.ToString(processor.L2CacheSize / KB + Resources.Mb);
+                processorTag.L2CacheSize = processor.L2CacheSize / KB + Resources.Mb;
 
-                try { processorTag.L3CacheSize = Convert.ToString(processor.L3CacheSize / KB + Resources.Mb); }
+                try { processorTag.L3CacheSize = processor.L3CacheSize / KB + Resources.Mb; }
                 catch (ManagementException) { }
 
                 processorTag.Manufacturer = processor.Manufacturer;
@@ -290,8 +290,8 @@ namespace Elvilix.Agent
                 logicalDiskTag.VolumeName = logicalDisk.VolumeName;
                 // Size and free space are stored as whole megabytes followed by the unit label,
                 // the same as on the console.
-                logicalDiskTag.DiskSize = Convert.ToString(logicalDisk.Size / MB + Resources.Mb);
-                logicalDiskTag.FreeSpace = Convert.ToString(logicalDisk.FreeSpace / MB + Resources.Mb);
+                logicalDiskTag.DiskSize = logicalDisk.Size / MB + Resources.Mb;
+                logicalDiskTag.FreeSpace = logicalDisk.FreeSpace / MB + Resources.Mb;
                 logicalDiskTag.DriveType = Enum.GetName(typeof(LogicalDisk.DriveTypeValues), logicalDisk.DriveType);
                 logicalDiskTag.MediaType = Enum.GetName(typeof(LogicalDisk.MediaTypeValues), logicalDisk.MediaType);
 
@@ -317,10 +317,10 @@ namespace Elvilix.Agent
             try { computer.OperatingSystemTag.SystemDrive = operatingSystem.SystemDrive; }
             catch (ManagementException) { }
 
-            try { computer.OperatingSystemTag.FreePhysicalMemory = Convert.ToString(operatingSystem.FreePhysicalMemory / KB + Resources.Mb); }
+            try { computer.OperatingSystemTag.FreePhysicalMemory = operatingSystem.FreePhysicalMemory / KB + Resources.Mb; }
             catch (ManagementException) { }
 
-            try { computer.OperatingSystemTag.FreeVirtualMemory = Convert.ToString(operatingSystem.FreeVirtualMemory / KB + Resources.Mb); }
+            try { computer.OperatingSystemTag.FreeVirtualMemory = operatingSystem.FreeVirtualMemory / KB + Resources.Mb; }
             catch (ManagementException) { }
 
             try { computer.OperatingSystemTag.CountryCode = operatingSystem.CountryCode; }
