@@ -28,7 +28,7 @@ internal class Resources {
             if (object.ReferenceEquals(resourceMan, null)) {
                 // The base name must equal the embedded .resources name (root namespace plus file
                 // name); if the project namespace or the .resx file is renamed, every getter below
-                // returns null instead of throwing.
+                // throws MissingManifestResourceException.
                 global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ObteBex.Resources", typeof(Resources).Assembly);
                 resourceMan = temp;
             }
